@@ -1,0 +1,143 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public class manage_Room_ObjectManage : System.Web.UI.Page
+{
+    protected CheckBox Checkall;
+    protected Repeater Repeater1;
+    protected Label Allnum;
+    protected Label Toppage;
+    protected Label Nextpage;
+    protected Label Downpage;
+    protected Label Endpage;
+    protected Label Nowpage;
+    protected Label PageSize;
+    protected Label pagess;
+    protected DropDownList DropDownList1;
+    protected Button Button3;
+    protected HtmlForm form1;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        int id;
+        if (Request.QueryString["menu"] != null)
+        {
+            id = EvreTix.Common.DataConverter.CLng(Request.QueryString["id"]);
+            tll.DeleteByGroupID(id);
+        }
+
+        DataTable dt = tll.Select_All();
+        Page_list(dt, "id desc");
+    }
+
+    public void Page_list(DataTable Cll, string order)
+    {
+        int Currentpage = 0;
+        if (Request.Form["DropDownList1"] != null)
+        {
+            Currentpage = Convert.ToInt32(Request.Form["DropDownList1"]);
+        }
+        else
+        {
+            Currentpage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
+        }
+        if (Currentpage <= 0)
+        {
+            Currentpage = 1;
+        }
+
+        PagedDataSource pd = new PagedDataSource();
+        Cll.DefaultView.Sort = order;
+        pd.DataSource = Cll.DefaultView;
+        pd.AllowPaging = true;
+        pd.PageSize = 10;// 设置一页显示的记录数
+        pd.CurrentPageIndex = Currentpage - 1;
+        Repeater1.DataSource = pd;
+        Repeater1.DataBind();
+        Allnum.Text = Cll.DefaultView.Count.ToString();
+
+        int intPageCount;
+        int intPage;
+        int prev;
+        int next;
+        int last;
+        intPageCount = pd.PageCount;
+        intPage = pd.CurrentPageIndex;
+        prev = Currentpage - 1;
+        next = Currentpage + 1;
+        last = intPageCount;
+        if (intPageCount <= Currentpage)
+        {
+            next = intPageCount;
+            Downpage.Enabled = false;
+        }
+        else
+        {
+            Downpage.Enabled = true;
+        }
+        if (prev <= 0)
+        {
+            prev = 0;
+            Nextpage.Enabled = false;
+        }
+        else
+        {
+            Nextpage.Enabled = true;
+        }
+        Toppage.Text = "<a href=?Currentpage=0>首页</a>";
+        Nextpage.Text = "<a href=?Currentpage=" + prev + ">上一页</a>";
+        Downpage.Text = "<a href=?Currentpage=" + next + ">下一页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + last + ">尾页</a>";
+        Nowpage.Text = Currentpage.ToString();
+        PageSize.Text = intPageCount.ToString();
+        pagess.Text = pd.PageSize.ToString();
+
+        //初始化控件往控件里添加数据
+        if (!this.Page.IsPostBack)
+        {
+            for (int i = 1; i <= intPageCount; i++)
+                this.DropDownList1.Items.Add(i.ToString());
+        }
+    }
+
+    EvreTix.BLL.B_Room_Items tll = new EvreTix.BLL.B_Room_Items();
+    protected void Button3_Click(object sender, EventArgs e)
+    {
+        if (Request.Form["Item"] != null)
+        {
+            string ordertable = Request.Form["Item"];
+            if (ordertable != "")
+            {
+                if (ordertable.IndexOf(",") > -1)
+                {
+                    int orderid;
+                    foreach (string temp in ordertable.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        orderid = EvreTix.Common.DataConverter.CLng(temp);
+                        tll.DeleteByGroupID(orderid);
+                    }
+                }
+                else
+                {
+                    int id = EvreTix.Common.DataConverter.CLng(ordertable);
+                    tll.DeleteByGroupID(id);
+                }
+            }
+        }
+
+        Response.Write("<script>alert('删除成功！');location.href='ObjectManage.aspx';</script>");
+    }
+    EvreTix.BLL.B_Room_Class cll = new EvreTix.BLL.B_Room_Class();
+    protected string ObjectClassname(string objectclass)
+    {
+        int classid = EvreTix.Common.DataConverter.CLng(objectclass);
+        EvreTix.Model.M_Room_Class cmodel = cll.GetSelect(classid);
+        return cmodel.classname;
+    }
+}
