@@ -97,6 +97,8 @@ public class manage_Room_Object : System.Web.UI.Page
             tmodel.Point = EvreTix.Common.DataConverter.CLng(Point.Text);
             tmodel.OrderID = EvreTix.Common.DataConverter.CLng(OrderID.Text);
             tmodel.Shelves = EvreTix.Common.DataConverter.CLng(Shelves.Checked ? 1 : 0);
+            tmodel.ObjectClass = EvreTix.Common.DataConverter.CLng(ObjectClass.SelectedValue);
+            tmodel.Validity = EvreTix.Common.DataConverter.CLng(Validity.Text);
             tmodel.ItemInfo = ItemInfo.Text;
 
             ill.GetUpdate(tmodel);
@@ -112,6 +114,8 @@ public class manage_Room_Object : System.Web.UI.Page
             tmodel.Point = EvreTix.Common.DataConverter.CLng(Point.Text);
             tmodel.OrderID = EvreTix.Common.DataConverter.CLng(OrderID.Text);
             tmodel.Shelves = EvreTix.Common.DataConverter.CLng(Shelves.Checked ? 1 : 0);
+            tmodel.ObjectClass = EvreTix.Common.DataConverter.CLng(ObjectClass.SelectedValue);
+            tmodel.Validity = EvreTix.Common.DataConverter.CLng(Validity.Text);
             tmodel.ItemInfo = ItemInfo.Text;
 
             ill.GetInsert(tmodel);
