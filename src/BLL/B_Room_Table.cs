@@ -9,14 +9,25 @@ namespace EvreTix.BLL
     /// <summary>一张表的增删改查，列名与模型 T 的属性名相同，id 为主键</summary>
     public class B_Room_Table<T> where T : new()
     {
-        readonly string table;
+        readonly string table, insert, update;
         readonly List<PropertyInfo> fields = new List<PropertyInfo>();
 
+        /// <summary>INSERT 与 UPDATE 语句只拼一次：字段为 @p0……，id 为最后一个参数</summary>
         protected B_Room_Table(string table)
         {
             this.table = table;
+            string names = "", values = "", set = "";
             foreach (PropertyInfo p in typeof(T).GetProperties())
-                if (p.Name != "id") fields.Add(p);
+            {
+                if (p.Name == "id") continue;
+                string sep = fields.Count > 0 ? "," : "", param = "@p" + fields.Count;
+                names += sep + p.Name;
+                values += sep + param;
+                set += sep + p.Name + "=" + param;
+                fields.Add(p);
+            }
+            insert = "INSERT INTO " + table + " (" + names + ") VALUES (" + values + ")";
+            update = "UPDATE " + table + " SET " + set + " WHERE id=@p" + fields.Count;
         }
 
         public DataTable Select_All()
@@ -36,22 +47,13 @@ namespace EvreTix.BLL
 
         public void GetInsert(T model)
         {
-            string names = "", values = "";
-            for (int i = 0; i < fields.Count; i++)
-            {
-                names += (i > 0 ? "," : "") + fields[i].Name;
-                values += (i > 0 ? "," : "") + "@p" + i;
-            }
-            SqlHelper.Execute("INSERT INTO " + table + " (" + names + ") VALUES (" + values + ")", Values(model));
+            SqlHelper.Execute(insert, Values(model));
         }
 
         /// <summary>按模型的 id 修改</summary>
         public void GetUpdate(T model)
         {
-            string set = "";
-            for (int i = 0; i < fields.Count; i++)
-                set += (i > 0 ? "," : "") + fields[i].Name + "=@p" + i;
-            SqlHelper.Execute("UPDATE " + table + " SET " + set + " WHERE id=@p" + fields.Count, Values(model));
+            SqlHelper.Execute(update, Values(model));
         }
 
         public void DeleteByGroupID(int id)
