@@ -27,6 +27,10 @@ public class manage_Room_Object : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        EvreTix.Common.function.AccessRulo();
+        EvreTix.BLL.B_Admin badmin = new EvreTix.BLL.B_Admin();
+        badmin.CheckIsLogin();
+
         if (!IsPostBack)
         {
             DataTable dt = cll.Select_All();

@@ -25,6 +25,10 @@ public class manage_Room_ObjectManage : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        EvreTix.Common.function.AccessRulo();
+        EvreTix.BLL.B_Admin badmin = new EvreTix.BLL.B_Admin();
+        badmin.CheckIsLogin();
+
         int id;
         if (Request.QueryString["menu"] != null)
         {
