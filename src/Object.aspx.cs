@@ -60,9 +60,9 @@ public class manage_Room_Object : System.Web.UI.Page
                     Rank.Text = tmodel.Rank.ToString();
                     Point.Text = tmodel.Point.ToString();
                     OrderID.Text = tmodel.OrderID.ToString();
-                    Shelves.Checked = tmodel.Shelves == 1 ? true : false;
+                    Shelves.Checked = tmodel.Shelves == 1;
                     Validity.Text = tmodel.Validity.ToString();
-                    ItemInfo.Text = tmodel.ItemInfo.ToString();
+                    ItemInfo.Text = tmodel.ItemInfo;
 
 
                     HiddenField Tb = new HiddenField();
@@ -100,7 +100,7 @@ public class manage_Room_Object : System.Web.UI.Page
             tmodel.Rank = EvreTix.Common.DataConverter.CLng(Rank.Text);
             tmodel.Point = EvreTix.Common.DataConverter.CLng(Point.Text);
             tmodel.OrderID = EvreTix.Common.DataConverter.CLng(OrderID.Text);
-            tmodel.Shelves = EvreTix.Common.DataConverter.CLng(Shelves.Checked ? 1 : 0);
+            tmodel.Shelves = Shelves.Checked ? 1 : 0;
             tmodel.ObjectClass = EvreTix.Common.DataConverter.CLng(ObjectClass.SelectedValue);
             tmodel.Validity = EvreTix.Common.DataConverter.CLng(Validity.Text);
             tmodel.ItemInfo = ItemInfo.Text;
@@ -117,7 +117,7 @@ public class manage_Room_Object : System.Web.UI.Page
             tmodel.Rank = EvreTix.Common.DataConverter.CLng(Rank.Text);
             tmodel.Point = EvreTix.Common.DataConverter.CLng(Point.Text);
             tmodel.OrderID = EvreTix.Common.DataConverter.CLng(OrderID.Text);
-            tmodel.Shelves = EvreTix.Common.DataConverter.CLng(Shelves.Checked ? 1 : 0);
+            tmodel.Shelves = Shelves.Checked ? 1 : 0;
             tmodel.ObjectClass = EvreTix.Common.DataConverter.CLng(ObjectClass.SelectedValue);
             tmodel.Validity = EvreTix.Common.DataConverter.CLng(Validity.Text);
             tmodel.ItemInfo = ItemInfo.Text;
