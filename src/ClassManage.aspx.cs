@@ -41,7 +41,7 @@ public class manage_Room_ClassManage : System.Web.UI.Page
         Page_list(dt, "id desc");
     }
 
-    public void Page_list(DataTable Cll, string order)
+    public void Page_list(DataTable dt, string order)
     {
         int Currentpage = 0;
         if (Request.Form["DropDownList1"] != null)
@@ -58,22 +58,20 @@ public class manage_Room_ClassManage : System.Web.UI.Page
         }
 
         PagedDataSource pd = new PagedDataSource();
-        Cll.DefaultView.Sort = order;
-        pd.DataSource = Cll.DefaultView;
+        dt.DefaultView.Sort = order;
+        pd.DataSource = dt.DefaultView;
         pd.AllowPaging = true;
         pd.PageSize = 10;// 设置一页显示的记录数
         pd.CurrentPageIndex = Currentpage - 1;
         Repeater1.DataSource = pd;
         Repeater1.DataBind();
-        Allnum.Text = Cll.DefaultView.Count.ToString();
+        Allnum.Text = dt.DefaultView.Count.ToString();
 
         int intPageCount;
-        int intPage;
         int prev;
         int next;
         int last;
         intPageCount = pd.PageCount;
-        intPage = pd.CurrentPageIndex;
         prev = Currentpage - 1;
         next = Currentpage + 1;
         last = intPageCount;
