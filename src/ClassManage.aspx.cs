@@ -114,21 +114,21 @@ public class manage_Room_ClassManage : System.Web.UI.Page
     {
         if (Request.Form["Item"] != null)
         {
-            string ordertable = Request.Form["Item"];
-            if (ordertable != "")
+            string itemids = Request.Form["Item"];
+            if (itemids != "")
             {
-                if (ordertable.IndexOf(",") > -1)
+                if (itemids.IndexOf(",") > -1)
                 {
-                    int orderid;
-                    foreach (string temp in ordertable.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                    int itemid;
+                    foreach (string temp in itemids.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
                     {
-                        orderid = EvreTix.Common.DataConverter.CLng(temp);
-                        dll.DeleteByGroupID(orderid);
+                        itemid = EvreTix.Common.DataConverter.CLng(temp);
+                        dll.DeleteByGroupID(itemid);
                     }
                 }
                 else
                 {
-                    int id = EvreTix.Common.DataConverter.CLng(ordertable);
+                    int id = EvreTix.Common.DataConverter.CLng(itemids);
                     dll.DeleteByGroupID(id);
                 }
             }
